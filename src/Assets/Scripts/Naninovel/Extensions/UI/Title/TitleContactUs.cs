@@ -1,0 +1,40 @@
+using UnityEngine;
+
+namespace Naninovel.UI
+{
+    public class TitleContactUs : MonoBehaviour
+    {
+        public GameObject gb;
+        public string CustomVariable="G_FinishDemo";
+        private ICustomVariableManager variableManager;
+
+        void Awake()
+        {
+            variableManager = Engine.GetService<ICustomVariableManager>();
+        }
+
+        void Start()
+        {
+            isFinishedDemo();
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+
+        }
+
+        public void isFinishedDemo()
+        {
+            if (variableManager == null) return;
+
+            var s=variableManager.TryGetVariableValue<int>(CustomVariable, out var s_Cur);
+            if(s_Cur > 0 )      
+            {
+                gb.SetActive(true);
+            }
+            else { gb.SetActive(false); }
+
+        }
+    }
+}
