@@ -131,12 +131,13 @@ public class JobTests
     {
         var localization = Add<LocalizationChanged>();
         Wire(localization);
-        for (var index = 0; index < 3; index++)
+        foreach (var (index, sound) in new[] { (0, "PlayJA"), (1, "PlayEN"), (2, "PlayCN") })
         {
+            raised.Clear();
             localization.LocalIndex = index;
             localization.LocalChange();
+            Assert.Equal(new[] { sound }, raised);
         }
-        Assert.Equal(new[] { "PlayJA", "PlayEN", "PlayCN" }, raised);
     }
 
     [Fact]
