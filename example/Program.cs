@@ -127,7 +127,7 @@ Add<TitleOstButton>("OST button");
 
 foreach (var message in new[] { "Awake", "Start", "Update" })
 {
-    foreach (var gameObject in scene.ToList())
+    foreach (var gameObject in scene)
     {
         gameObject.SendMessage(message);
     }
