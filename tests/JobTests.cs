@@ -109,7 +109,8 @@ public class JobTests
             var chapter = toggle.gameObject.AddComponent<ChapterButtonDisabled>();
             var finished = toggle.gameObject.AddComponent<ChapterButtonFinished>();
             chapter.ChapterIndex = finished.ChapterIndex = index;
-            (chapter.button, chapter.animator) = (toggle, toggle.gameObject.AddComponent<Animator>());
+            chapter.button = toggle;
+            toggle.gameObject.AddComponent<Animator>();
             (chapter.FinishImage, finished.finishImg) = (Hidden(), Hidden());
             toggle.onValueChanged.AddListener(_ => chapter.isToggleOn());
             Start(chapter);
@@ -121,7 +122,7 @@ public class JobTests
         Assert.Equal(new[] { null, "Selected", null, null }, chapters.Select(chapter => chapter.animator.trigger));
         Assert.Equal("Selected", chapters[1].animator.state);
         Assert.Equal(new[] { true, true, false, false }, Shown(chapters.Select(chapter => chapter.FinishImage)));
-        Assert.Equal(new[] { true, false, false, false }, Shown(chapters.Select(chapter => chapter.GetComponent<ChapterButtonFinished>().finishImg)));
+        Assert.Equal(new[] { true, true, false, false }, Shown(chapters.Select(chapter => chapter.GetComponent<ChapterButtonFinished>().finishImg)));
         chapters[1].button.isOn = false;
         Assert.False(chapters[1].animator.GetBool("isOn"));
     }

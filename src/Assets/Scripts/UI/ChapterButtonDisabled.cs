@@ -19,10 +19,10 @@ namespace Naninovel.UI
         }
         private void Start()
         {
+            animator = GetComponent<Animator>();
             isChapterAvaliable();
             isChapterSelected();
             isChapterFinished();
-            animator = GetComponent<Animator>();
             if (button.isOn)
             {
                 animator.SetBool("isOn", button.isOn);

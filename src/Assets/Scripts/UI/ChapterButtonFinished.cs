@@ -26,7 +26,7 @@ namespace Naninovel.UI
             }
             int unlockedChapter;
             variableManager.TryGetVariableValue(ChapterUnlock, out unlockedChapter);
-            if (unlockedChapter > this.ChapterIndex)
+            if (unlockedChapter >= this.ChapterIndex)
             {
                 finishImg.SetActive(true);
             }
