@@ -31,7 +31,7 @@ namespace Naninovel.UI
         {
             if (variableManager == null) return;
 
-            var s = variableManager.TryGetVariableValue<string>(VarName, out var s_Cur);
+            variableManager.TryGetVariableValue<string>(VarName, out var s_Cur);
 
             if (s_Cur == null) return;
 

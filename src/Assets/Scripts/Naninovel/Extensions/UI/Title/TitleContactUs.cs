@@ -28,7 +28,7 @@ namespace Naninovel.UI
         {
             if (variableManager == null) return;
 
-            var s=variableManager.TryGetVariableValue<int>(CustomVariable, out var s_Cur);
+            variableManager.TryGetVariableValue<int>(CustomVariable, out var s_Cur);
             if(s_Cur > 0 )      
             {
                 gb.SetActive(true);
