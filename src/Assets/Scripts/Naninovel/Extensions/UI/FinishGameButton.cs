@@ -27,9 +27,9 @@ namespace Naninovel.UI
 
         public void LocalChange()
         {
-            var s_locat = Engine.GetService<ICustomVariableManager>();
-            s_locat.TryGetVariableValue<string>(variable, out var s);
-            if (string.Equals(s, "CN"))
+            var variableManager = Engine.GetService<ICustomVariableManager>();
+            variableManager.TryGetVariableValue<string>(variable, out var language);
+            if (string.Equals(language, "CN"))
             {
                 QQ.SetActive(true);
                 weibo.SetActive(true);

@@ -10,21 +10,21 @@ namespace Naninovel.UI
 
         public void FinishGameShow()
         {
-            var s_locat = Engine.GetService<ICustomVariableManager>();
-            s_locat.TryGetVariableValue<int>(variable, out var s);
+            var variableManager = Engine.GetService<ICustomVariableManager>();
+            variableManager.TryGetVariableValue<int>(variable, out var finishGame);
             
-            if(s >=1)
+            if(finishGame >=1)
             {
-                foreach(var n in ShowList)
+                foreach(var gameObjectItem in ShowList)
                 {
-                    n.SetActive(true);
+                    gameObjectItem.SetActive(true);
                 }
             }
             else
             {
-                foreach(var n in ShowList)
+                foreach(var gameObjectItem in ShowList)
                 {
-                    n.SetActive(false);
+                    gameObjectItem.SetActive(false);
                 }
             }
         }

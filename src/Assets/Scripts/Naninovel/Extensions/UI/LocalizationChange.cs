@@ -31,15 +31,15 @@ namespace Naninovel.UI
         {
             if (variableManager == null) return;
 
-            variableManager.TryGetVariableValue<string>(VarName, out var s_Cur);
+            variableManager.TryGetVariableValue<string>(VarName, out var language);
 
-            if (s_Cur == null) return;
+            if (language == null) return;
 
             else 
             {
-                if (s_Cur.Equals("CN")) image.sprite = Resources.Load<Sprite>("UI/TitleUI_Textture/TitleUI-Logo-CN");
-                if (s_Cur.Equals("JA")) image.sprite = Resources.Load<Sprite>("UI/TitleUI_Textture/TitleUI-Logo-JA");
-                if (s_Cur.Equals("EN")) image.sprite = Resources.Load<Sprite>("UI/TitleUI_Textture/TitleUI-Logo-EN");
+                if (language.Equals("CN")) image.sprite = Resources.Load<Sprite>("UI/TitleUI_Textture/TitleUI-Logo-CN");
+                if (language.Equals("JA")) image.sprite = Resources.Load<Sprite>("UI/TitleUI_Textture/TitleUI-Logo-JA");
+                if (language.Equals("EN")) image.sprite = Resources.Load<Sprite>("UI/TitleUI_Textture/TitleUI-Logo-EN");
             }
         }
     }

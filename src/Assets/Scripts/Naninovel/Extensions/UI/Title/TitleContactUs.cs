@@ -28,8 +28,8 @@ namespace Naninovel.UI
         {
             if (variableManager == null) return;
 
-            variableManager.TryGetVariableValue<int>(CustomVariable, out var s_Cur);
-            if(s_Cur > 0 )      
+            variableManager.TryGetVariableValue<int>(CustomVariable, out var finishDemo);
+            if(finishDemo > 0 )      
             {
                 gb.SetActive(true);
             }
